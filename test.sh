@@ -8,7 +8,7 @@ passed=0 failed=0
 check() { # the text the output must hold, then the arguments
     dotnet run --no-build -- "${@:2}" 2>&1 | grep -qF "$1" && ((++passed)) || { ((++failed)); echo "FAILED: ${*:2}"; }
 }
-check 'http://www.newark.com/Search?st=ABC 12' 'ABC 12'
+check 'http://www.newark.com/Search?st=A%201%23%26%2B' 'A 1#&+'
 check 'No options page' NE555P
 check 'Farnell 2317493: LM358DR' lm358
 check 'Connection refused' LM358 'Url=http://127.0.0.1:9/'

@@ -63,9 +63,9 @@ namespace SDKSupplier
 
         protected override string DoGetSearchUrl(string argPartNumber)
         {
-            // The part number is inserted as given, without URL encoding; for "ABC 12" the result
-            // is "...Search?st=ABC 12".
-            return String.Format("http://www.newark.com/Search?st={0}", argPartNumber);
+            // The part number is URL encoded; for "ABC 12" the result
+            // is "...Search?st=ABC%2012".
+            return String.Format("http://www.newark.com/Search?st={0}", Uri.EscapeDataString(argPartNumber));
         }
 
         protected override IOptionsPage GetOptionsPageImpl()

@@ -23,8 +23,7 @@ namespace SDKSupplier
             // Sets the shared brand name before the supplier is built, so anything that reads it
             // during construction already sees this supplier's name.
             Helper.BrandName = FarnellSupplier.SupplierName;
-            var supplier = new FarnellSupplier(FarnellSupplier.SupplierName, client);
-            return supplier;
+            return new FarnellSupplier(FarnellSupplier.SupplierName, client);
         }
     }
 
